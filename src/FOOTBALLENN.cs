@@ -1,0 +1,47 @@
+using UnityEngine;
+
+/// <summary>
+/// Ball that is kicked toward TTG when touched by a MKMK-tagged object.
+/// </summary>
+public class FOOTBALLENN : MonoBehaviour
+{
+    public Transform TTG;
+
+    public AudioSource shot;
+    // Start is called before the first frame update
+    void Start()
+    {
+        shot.Stop();
+    }
+
+    void Updete()
+    {
+        
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.CompareTag("MKMK"))
+        {
+            shot.Play();
+            // Integer Range excludes 3, so the impulse is 0, 1 or 2; a 0 plays the sound without
+            // moving the ball.
+            int RR = Random.Range(0, 3);
+            Debug.Log(RR);
+            Vector3 f = (TTG.position - transform.position).normalized;
+            GetComponent<Rigidbody>().AddForce(f * RR, ForceMode.Impulse);
+        }
+    }
+
+    /// <summary>
+    /// Applied every physics step while overlapping, so the total push grows with contact time.
+    /// </summary>
+    void OnTriggerStay(Collider other)
+    {
+        if (other.CompareTag("eenSHOOT"))
+        {
+            Vector3 f = (TTG.position - transform.position).normalized;
+            GetComponent<Rigidbody>().AddForce(f * 0.7f, ForceMode.Impulse);
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class footballEN : MonoBehaviour
+{
+    public Transform TTG;
+    public AudioSource shot;
+    void Start()
+    {
+        shot.Stop();
+    }
+
+    void Updete()
+    {
+        
+    }
+
+           /// <summary>
+           /// Impulse is 0, 1 or 2 toward TTG; a 0 roll plays the sound but leaves the ball still.
+           /// </summary>
+           void OnTriggerEnter(Collider other)
+    {
+        if (other.CompareTag("MKMK")){
+
+            shot.Play();
+            int f = Random.Range(0,3);
+            Debug.Log(f);
+            float a = 1;
+            Vector3 d1 = (TTG.position - transform.position).normalized;
+            GetComponent<Rigidbody>().AddForce(d1*f*a,ForceMode.Impulse);
+        }
+
+    }
+
+
+           /// <summary>
+           /// Applied every physics step while inside, so 0.7 accumulates each step.
+           /// </summary>
+           void OnTriggerStay(Collider other)
+    {
+        if (other.CompareTag("eenSHOOT"))
+        {
+            Vector3 d1 = (TTG.position - transform.position).normalized;
+            GetComponent<Rigidbody>().AddForce(d1*0.7f,ForceMode.Impulse);
+        }
+        
+
+    }
+}
