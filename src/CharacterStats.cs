@@ -32,6 +32,7 @@ public class CharacterStats : MonoBehaviour
     private void Start()
     {
         currentHealth = maxHealth;
+        anim = GetComponent<Animator>();
     }
 
     public void ChangeHealth(float value)

@@ -23,6 +23,7 @@ public class EnemyMM : MonoBehaviour
         {
             int r = Random.Range(0, RespawnPoint.Length);
             GameObject ene = Instantiate(Zombie, RespawnPoint[r].position, Quaternion.identity);
+            ZombieCount++;
             ene.SetActive(true);
         }
 

@@ -255,11 +255,7 @@ public class hormove : MonoBehaviour
         
     }
 
-    /// <summary>
-    /// Cursor lock toggles with focus only if Unity calls this method, which it matches solely by
-    /// exact name.
-    /// </summary>
-    private void OnAnpplicationFocus(bool focus)
+    private void OnApplicationFocus(bool focus)
     {
         if(focus){
             Cursor.lockState = CursorLockMode.Locked;

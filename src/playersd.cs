@@ -286,7 +286,7 @@ public class playersd : MonoBehaviour
 
         }
     }
-    void OnAnpplicationFocus(bool focus)
+    void OnApplicationFocus(bool focus)
     {
         if (focus)
         {
