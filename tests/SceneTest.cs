@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.PlayerLoop;
 using Xunit;
@@ -29,4 +30,28 @@ public abstract class SceneTest
         go.AddComponent<BoxCollider>().isTrigger = trigger;
         return go;
     }
+
+    static bool Serialized(FieldInfo f) => f.IsPublic || f.IsDefined(typeof(SerializeField));
+
+    /// <summary>Sets each empty reference that a scene would fill, public or [SerializeField]: a
+    /// new object at z of the field's name, with the engine component that the field asks for.
+    /// References to scripts are left for the test to set.</summary>
+    protected static T Wire<T>(T script, float z = 0) where T : Component
+    {
+        foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+        {
+            System.Type type = f.FieldType;
+            if (f.GetValue(script) != null || !Serialized(f) || type.Assembly != typeof(GameObject).Assembly) continue;
+            var go = new GameObject(f.Name);
+            go.transform.position = new Vector3(0, 0, z);
+            if (type == typeof(GameObject)) f.SetValue(script, go);
+            else if (type == typeof(Transform)) f.SetValue(script, go.transform);
+            else if (typeof(Component).IsAssignableFrom(type)) f.SetValue(script, go.AddComponent(type));
+        }
+        return script;
+    }
+
+    /// <summary>A [SerializeField] private reference of the script, as the scene set it.</summary>
+    protected static T Field<T>(object script, string name) =>
+        (T)script.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(script);
 }

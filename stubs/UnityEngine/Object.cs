@@ -146,6 +146,10 @@ namespace UnityEngine
         public bool CompareTag(string tag) => gameObject.CompareTag(tag);
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
+        /// <summary>Calls the method of that name on each behaviour of the object, as an animation
+        /// event does.</summary>
+        public void SendMessage(string methodName) => Host.SendToObject(gameObject, methodName);
+
         public T[] GetComponentsInChildren<T>()
         {
             var found = new List<T>();

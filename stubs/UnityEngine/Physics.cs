@@ -118,8 +118,8 @@ namespace UnityEngine
         {
             bool trigger = a.isTrigger || b.isTrigger;
             string message = (trigger ? "OnTrigger" : "OnCollision") + phase;
-            Host.SendToObject(a.gameObject, message, trigger ? b : new Collision { collider = b });
-            Host.SendToObject(b.gameObject, message, trigger ? a : new Collision { collider = a });
+            Host.SendToObject(a.gameObject, message, trigger ? (object)b : new Collision { collider = b });
+            Host.SendToObject(b.gameObject, message, trigger ? (object)a : new Collision { collider = a });
         }
 
         /// <summary>The nearest box that the ray meets within maxDistance, leaving out boxes that

@@ -98,9 +98,9 @@ namespace UnityEngine.PlayerLoop
             foreach (Transform child in g.transform.children.ToList()) Wake(child.gameObject);
         }
 
-        internal static void SendToObject(GameObject g, string message, object arg)
+        internal static void SendToObject(GameObject g, string message, params object[] args)
         {
-            foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToList()) Send(b, message, arg);
+            foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToList()) Send(b, message, args);
         }
 
         /// <summary>Calls the behaviour's method of that name, private ones included; an exception
