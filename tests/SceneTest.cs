@@ -23,6 +23,14 @@ public abstract class SceneTest
     protected static T Make<T>(string tag = "Untagged", float x = 0, float y = 0, float z = 0) where T : Component =>
         Make(tag, x, y, z).AddComponent<T>();
 
+    /// <summary>A new object with the tag and a component of each type.</summary>
+    protected static GameObject Body(string tag, params System.Type[] parts)
+    {
+        GameObject body = Make(tag);
+        foreach (System.Type part in parts) body.AddComponent(part);
+        return body;
+    }
+
     /// <summary>A unit box collider, a trigger unless asked otherwise, on a new object.</summary>
     protected static GameObject Box(string tag, float x = 0, float y = 0, float z = 0, bool trigger = true)
     {

@@ -16,13 +16,6 @@ public class ShooterTests : SceneTest
         return Wire(player.AddComponent<CharacterStats>());
     }
 
-    static GameObject Body(string tag, params Type[] parts)
-    {
-        GameObject body = Make(tag);
-        foreach (Type part in parts) body.AddComponent(part);
-        return body;
-    }
-
     [Fact]
     public void EnemyMMSpawnsWavesThatDoubleWhenNoEnemyIsLeft()
     {
