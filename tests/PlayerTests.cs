@@ -132,18 +132,15 @@ public class PlayerTests : SceneTest
         playersd fighter = Fighter();
         var events = Make<AnimeCH>();
         events.pla = fighter;
-        fighter.bulet.tag = "shot";
-        fighter.Ds.position = new Vector3(0, 1, 0);
         var box = fighter.transform.Find("Collider").GetComponent<BoxCollider>();
         Host.Step();
         events.PlayAttack();
         Assert.True(box.enabled);
-        Assert.Single(GameObject.FindGameObjectsWithTag("shot"));
+        Assert.False(fighter.muzzleFlash.isPlaying);
         Host.Run(0.52f);
         Assert.False(box.enabled);
-        events.PlayerAttack();
+        AssertFiredAt(fighter.bulet, fighter.Ds, events.PlayerAttack);
         Assert.True(box.enabled && fighter.muzzleFlash.isPlaying);
-        Assert.Contains(GameObject.FindGameObjectsWithTag("shot"), b => b.transform.position == fighter.Ds.position);
     }
 
     [Fact]
@@ -308,10 +305,7 @@ public class PlayerTests : SceneTest
         Assert.Equal(10, flight.transform.position.x, 3);
         Assert.Equal(5, mover.transform.position.z, 3);
         Assert.NotNull(mover.GetComponent<Rigidbody>());
-        Host.Run(108.9f);
-        Assert.True((bool)flight);
-        Host.Run(0.2f);
-        Assert.False((bool)flight);
+        AssertGoneAfter(flight, 109);
     }
 
     [Fact]

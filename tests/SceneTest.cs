@@ -1,5 +1,6 @@
 using System.Reflection;
 using UnityEngine;
+using Object = UnityEngine.Object;
 using UnityEngine.PlayerLoop;
 using Xunit;
 
@@ -57,6 +58,25 @@ public abstract class SceneTest
             else if (typeof(Component).IsAssignableFrom(type)) f.SetValue(script, go.AddComponent(type));
         }
         return script;
+    }
+
+    /// <summary>Steps until just before the time is up and sees the object still there, then sees
+    /// it gone just after.</summary>
+    protected static void AssertGoneAfter(Object obj, float seconds)
+    {
+        Host.Run(seconds - 0.1f);
+        Assert.True((bool)obj);
+        Host.Run(0.2f);
+        Assert.False((bool)obj);
+    }
+
+    /// <summary>Fires and sees a copy of the prefab standing at the point.</summary>
+    protected static void AssertFiredAt(GameObject prefab, Transform point, System.Action fire)
+    {
+        prefab.tag = "shot";
+        point.position = new Vector3(0, 1, 0);
+        fire();
+        Assert.Contains(GameObject.FindGameObjectsWithTag("shot"), b => b != prefab && b.transform.position == point.position);
     }
 
     /// <summary>A [SerializeField] private reference of the script, as the scene set it.</summary>

@@ -55,10 +55,7 @@ public class ShooterTests : SceneTest
         Assert.Equal(1, gh.theSScore);
         Assert.Contains(GameObject.FindGameObjectsWithTag("item"), i => i.transform.position == Vector3.zero);
         Assert.Contains(GameObject.FindGameObjectsWithTag("fx"), i => i.transform.position == Vector3.zero);
-        Host.Run(4.9f);
-        Assert.True((bool)enemy);
-        Host.Run(0.2f);
-        Assert.False((bool)enemy);
+        AssertGoneAfter(enemy, 5);
     }
 
     [Fact]
@@ -133,10 +130,7 @@ public class ShooterTests : SceneTest
         Assert.True(enemy.GetComponent<Animator>().GetBool("AZ"));
         Assert.True(enemy.GetComponent<Animator>().GetBool("Die"));
         Assert.False(enemy.GetComponent<NavMeshAgent>().enabled);
-        Host.Run(2.2f);
-        Assert.True((bool)enemy);
-        Host.Run(0.1f);
-        Assert.False((bool)enemy);
+        AssertGoneAfter(enemy, 2.25f);
     }
 
     [Fact]
@@ -155,10 +149,7 @@ public class ShooterTests : SceneTest
         Assert.True(shr.activeSelf && Field<GameObject>(enemy, "shrB").activeSelf);
         Host.Run(4.3f);
         Assert.False(shr.activeSelf);
-        enemy.buletC.tag = "shot";
-        enemy.DsC.position = new Vector3(0, 1, 0);
-        enemy.fier();
-        Assert.Contains(GameObject.FindGameObjectsWithTag("shot"), b => b.transform.position == enemy.DsC.position);
+        AssertFiredAt(enemy.buletC, enemy.DsC, enemy.fier);
     }
 
     [Fact]
@@ -173,10 +164,7 @@ public class ShooterTests : SceneTest
         enemy.AA();
         Host.Step();
         Assert.Equal(new Vector3(30, 0, 0), agent.destination);
-        enemy.buletCMA.tag = "shot";
-        enemy.DsCMA.position = new Vector3(0, 1, 0);
-        enemy.F();
-        Assert.Contains(GameObject.FindGameObjectsWithTag("shot"), b => b.transform.position == enemy.DsCMA.position);
+        AssertFiredAt(enemy.buletCMA, enemy.DsCMA, enemy.F);
     }
 
     [Fact]
@@ -335,8 +323,7 @@ public class ShooterTests : SceneTest
         Host.Step();
         Assert.Equal(npc.PR.transform.position, npc.transform.position);
         Assert.True(npc.GetComponent<Animator>().GetBool("Die"));
-        Host.Run(2.3f);
-        Assert.False((bool)npc);
+        AssertGoneAfter(npc, 2.25f);
 
         NPCBehaviour other = Soldier();
         other.helth = 10;
@@ -349,12 +336,9 @@ public class ShooterTests : SceneTest
     public void SoldierEventsFireAtDsLLAndSetItsSpeed()
     {
         NPCBehaviour npc = Soldier();
-        npc.buletLL.tag = "shot";
-        npc.DsLL.position = new Vector3(0, 1, 0);
         Host.Step();
-        npc.Fi();
+        AssertFiredAt(npc.buletLL, npc.DsLL, npc.Fi);
         Assert.True(npc.bull.isPlaying);
-        Assert.Contains(GameObject.FindGameObjectsWithTag("shot"), b => b.transform.position == npc.DsLL.position);
         npc.ppf();
         Assert.Equal(0, npc.GetComponent<NavMeshAgent>().speed);
         npc.pp();
