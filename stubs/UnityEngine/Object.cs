@@ -18,8 +18,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj, float t = 0f) => Host.ScheduleDestroy(obj, t);
 
-        public static T FindObjectOfType<T>() where T : Object =>
-            Host.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+        public static T FindObjectOfType<T>() where T : Object => Host.Components<T>().FirstOrDefault();
 
         /// <summary>Clones the original's GameObject with its components and children; references
         /// inside the copied hierarchy point at the copies, as the engine does.</summary>
@@ -110,7 +109,7 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             foreach (RequireComponent needed in type.GetCustomAttributes(typeof(RequireComponent), true))
-                if (GetComponent(needed.m_Type0) == null) AddComponent(needed.m_Type0);
+                if (GetComponent(needed.type) == null) AddComponent(needed.type);
             Component c = Attach((Component)Activator.CreateInstance(type, true));
             if (activeInHierarchy) Host.Wake(this);
             return c;
@@ -242,7 +241,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class RequireComponent : Attribute
     {
-        public Type m_Type0;
-        public RequireComponent(Type requiredComponent) => m_Type0 = requiredComponent;
+        public readonly Type type;
+        public RequireComponent(Type requiredComponent) => type = requiredComponent;
     }
 }

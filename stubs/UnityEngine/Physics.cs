@@ -49,7 +49,7 @@ namespace UnityEngine
         }
     }
 
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { Impulse, VelocityChange }
 
     public class Rigidbody : Component
     {
@@ -57,12 +57,7 @@ namespace UnityEngine
         public float mass { get; set; } = 1;
         public bool isKinematic { get; set; }
 
-        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
-        {
-            if (mode == ForceMode.Force || mode == ForceMode.Impulse) force /= mass;
-            if (mode == ForceMode.Force || mode == ForceMode.Acceleration) force *= Time.fixedDeltaTime;
-            velocity += force;
-        }
+        public void AddForce(Vector3 force, ForceMode mode) => velocity += mode == ForceMode.Impulse ? force / mass : force;
     }
 
     public class Collision
@@ -85,8 +80,7 @@ namespace UnityEngine
         public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
         internal static readonly HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 
-        static List<Collider> Colliders() => Host.objects.Where(g => g.activeInHierarchy)
-            .SelectMany(g => g.components).OfType<Collider>().Where(c => c.enabled).ToList();
+        static List<Collider> Colliders() => Host.Components<Collider>().Where(c => c.enabled).ToList();
 
         static bool Overlap(Collider a, Collider b) =>
             a.Min.x < b.Max.x && b.Min.x < a.Max.x && a.Min.y < b.Max.y && b.Min.y < a.Max.y && a.Min.z < b.Max.z && b.Min.z < a.Max.z;
@@ -95,10 +89,9 @@ namespace UnityEngine
         /// colliders that began, went on or stopped overlapping.</summary>
         internal static void Simulate(float dt)
         {
-            foreach (Rigidbody body in Host.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Rigidbody>().ToList())
+            foreach (Rigidbody body in Host.Components<Rigidbody>())
                 if (!body.isKinematic) body.transform.position += body.velocity * dt;
-            foreach (NavMeshAgent agent in Host.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<NavMeshAgent>().ToList())
-                agent.Travel(dt);
+            foreach (NavMeshAgent agent in Host.Components<NavMeshAgent>()) agent.Travel(dt);
 
             List<Collider> all = Colliders();
             var now = new HashSet<(Collider, Collider)>();

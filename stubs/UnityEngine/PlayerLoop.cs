@@ -36,7 +36,7 @@ namespace UnityEngine.PlayerLoop
             destroys.Clear();
             Physics.contacts.Clear();
             Time.timeScale = 1;
-            Time.time = Time.deltaTime = Time.fixedDeltaTime = 0;
+            Time.deltaTime = Time.fixedDeltaTime = 0;
             Input.Reset();
             Cursor.lockState = CursorLockMode.None;
             Cursor.visible = true;
@@ -46,8 +46,7 @@ namespace UnityEngine.PlayerLoop
         {
             frame++;
             Time.deltaTime = Time.fixedDeltaTime = dt * Time.timeScale;
-            Time.time += Time.deltaTime;
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in Components<MonoBehaviour>())
                 if (!b.started && IsLive(b))
                 {
                     b.started = true;
@@ -55,10 +54,10 @@ namespace UnityEngine.PlayerLoop
                 }
             if (Time.deltaTime > 0)
             {
-                foreach (MonoBehaviour b in Behaviours()) if (b.started && IsLive(b)) Send(b, "FixedUpdate");
+                foreach (MonoBehaviour b in Components<MonoBehaviour>()) if (b.started && IsLive(b)) Send(b, "FixedUpdate");
                 Physics.Simulate(Time.deltaTime);
             }
-            foreach (MonoBehaviour b in Behaviours()) if (b.started && IsLive(b)) Send(b, "Update");
+            foreach (MonoBehaviour b in Components<MonoBehaviour>()) if (b.started && IsLive(b)) Send(b, "Update");
             foreach (Coroutine c in routines.ToList())
             {
                 if (!c.owner || !c.owner.gameObject.activeInHierarchy) c.done = true;
@@ -79,10 +78,11 @@ namespace UnityEngine.PlayerLoop
         /// <summary>The window gained or lost focus.</summary>
         public static void Focus(bool focus)
         {
-            foreach (MonoBehaviour b in Behaviours()) if (IsLive(b)) Send(b, "OnApplicationFocus", focus);
+            foreach (MonoBehaviour b in Components<MonoBehaviour>()) if (IsLive(b)) Send(b, "OnApplicationFocus", focus);
         }
 
-        static List<MonoBehaviour> Behaviours() => objects.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+        /// <summary>The components of type T on active objects, as they stand now.</summary>
+        internal static List<T> Components<T>() => objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToList();
 
         static bool IsLive(Behaviour b) => b && b.enabled && b.gameObject.activeInHierarchy;
 
@@ -158,8 +158,13 @@ namespace UnityEngine.PlayerLoop
         {
             foreach (Timer t in list.ToList())
             {
-                if (!t.owner) list.Remove(t);
-                if (!t.owner || (t.frame != frame ? t.left -= Time.deltaTime : t.left) > 1e-5f) continue;
+                if (!t.owner)
+                {
+                    list.Remove(t);
+                    continue;
+                }
+                if (t.frame != frame) t.left -= Time.deltaTime;
+                if (t.left > 1e-5f) continue;
                 if (t.rate < 0) list.Remove(t);
                 else t.left += t.rate;
                 t.act();

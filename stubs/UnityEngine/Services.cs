@@ -11,11 +11,10 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
         public static float fixedDeltaTime { get; internal set; }
-        public static float time { get; internal set; }
         public static float timeScale { get; set; } = 1;
     }
 
-    public enum KeyCode { A, C, D, E, F, S, V, W, X, Z, Space, LeftShift, Escape, Mouse0, Mouse1, Mouse2 }
+    public enum KeyCode { A, C, D, E, F, S, V, W, X, Z, Space, LeftShift, Escape, Mouse0, Mouse1 }
 
     public static class Input
     {
@@ -54,6 +53,7 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonUp(int button) => up.Contains(KeyCode.Mouse0 + button);
+        // The one button that src/ asks for is "Jump", on Space.
         public static bool GetButton(string buttonName) => GetKey(KeyCode.Space);
         public static bool GetButtonDown(string buttonName) => GetKeyDown(KeyCode.Space);
 
@@ -62,7 +62,7 @@ namespace UnityEngine
             : (GetKey(KeyCode.W) ? 1 : 0) - (GetKey(KeyCode.S) ? 1 : 0);
     }
 
-    public enum CursorLockMode { None, Locked, Confined }
+    public enum CursorLockMode { None, Locked }
 
     public static class Cursor
     {
