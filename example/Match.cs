@@ -24,8 +24,9 @@ public class Match
     static T Goal<T>(string name, float z) where T : Component
     {
         GameObject goal = Place(name, z);
-        goal.AddComponent<BoxCollider>().size = new Vector3(6, 2, 1);
-        goal.GetComponent<BoxCollider>().isTrigger = true;
+        var net = goal.AddComponent<BoxCollider>();
+        net.size = new Vector3(6, 2, 1);
+        net.isTrigger = true;
         goal.AddComponent<AudioSource>();
         return goal.AddComponent<T>();
     }
