@@ -167,9 +167,9 @@ public class EnemySK : MonoBehaviour
         {
             helth -= damgeA;
 
-            // This branch leaves the NavMeshAgent enabled while dying, unlike the Player branch.
             if (helth <= 0)
             {
+                agent.GetComponent<NavMeshAgent>().enabled = false;
                 anim.SetBool("Die", true);
 
                 Destroy(gameObject, 2.25f);

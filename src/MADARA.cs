@@ -109,6 +109,7 @@ public class MADARA : MonoBehaviour
 
             if (helth <= 0)
             {
+                agent.GetComponent<NavMeshAgent>().enabled = false;
                 anim.SetBool("Die", true);
 
                 Destroy(gameObject, 2.25f);

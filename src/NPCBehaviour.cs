@@ -59,6 +59,7 @@ public class NPCBehaviour : MonoBehaviour
 
     void Update()
     {
+        if (x) return;
         Patrol();
 
         anim.SetFloat("Speed", agent.velocity.magnitude);
@@ -123,6 +124,7 @@ public class NPCBehaviour : MonoBehaviour
                 currentEnemies.Remove(enemy);
             }
         }
+        currentEnemies.RemoveAll(enemy => !enemy);
         if (currentEnemies.Count > 0)
         {
             // Squared distances are compared, which keeps the same order as true distances.

@@ -27,8 +27,8 @@ public class POI : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Only an exact zero is nudged up, so the agent keeps crawling.
-        if(agent.speed == 0)
+        // A zero or negative speed is nudged up, so the agent keeps crawling.
+        if(agent.speed <= 0)
         {
             agent.speed = 0.05f;
         }

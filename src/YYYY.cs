@@ -43,8 +43,8 @@ public class YYYY : MonoBehaviour
     }
     public IEnumerator ee()
     { x.SetActive(true);
-        // This wait uses scaled time, so it only finishes while timeScale is above zero.
-        yield return new WaitForSeconds(1);
+        // This wait uses unscaled time, so it finishes while the game is paused too.
+        yield return new WaitForSecondsRealtime(1);
         SceneManager.LoadScene(1);
         Time.timeScale = 1;
     }

@@ -96,15 +96,12 @@ public class hormove : MonoBehaviour
                     controller.stepOffset = 1f;
                 }
 
-        // Every axis that is not active resets speed to 2.5, so any single-axis push still drops
-        // speed from the sprint value set by ssppDown.
+        // Only an idle stick (and W up) resets speed to 2.5, so a sprint from ssppDown lasts while
+        // the stick is pushed.
         if (jo.Vertical > 0f || Input.GetKey(KeyCode.W)){hoor.SetActive(true);}
-        else {anim.SetBool("Run", false); speed = 2.5f;}
-        if (jo.Vertical < 0f){hoor.SetActive(true);}
-        else {anim.SetBool("Run", false); speed = 2.5f;}
-        if (jo.Horizontal > 0f){hoor.SetActive(true);}
-        else {anim.SetBool("Run", false); speed = 2.5f;}
-        if (jo.Horizontal < 0f){hoor.SetActive(true);}
+        else if (jo.Vertical < 0f){hoor.SetActive(true);}
+        else if (jo.Horizontal > 0f){hoor.SetActive(true);}
+        else if (jo.Horizontal < 0f){hoor.SetActive(true);}
         else {anim.SetBool("Run", false); speed = 2.5f;}
 
 
@@ -376,7 +373,7 @@ public class hormove : MonoBehaviour
 
     /// <summary>
     /// onhead and ofhead appear to be animation or event hooks; ofhead sets 4.67, which Update's
-    /// 2.5 reset overrides on idle axes.
+    /// 2.5 reset overrides once the stick is idle.
     /// </summary>
     public void onhead()
     {
@@ -481,7 +478,7 @@ public class hormove : MonoBehaviour
         KIK.SetActive(false);
     }
     /// <summary>
-    /// Sprint speed 9 lasts only until Update's axis checks reset it to 2.5 for any idle axis.
+    /// Sprint speed 9 lasts until Update's axis checks reset it to 2.5 for an idle stick.
     /// </summary>
     public void ssppDown()
     {

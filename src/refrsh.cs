@@ -71,7 +71,7 @@ public class refrsh : MonoBehaviour
     public IEnumerator ss()
     {
         
-        yield return new WaitForSeconds(2.45f);
+        yield return new WaitForSecondsRealtime(2.45f);
         reff();
         s11.SetActive(true);
 
@@ -132,7 +132,7 @@ public class refrsh : MonoBehaviour
     }
     void ti()
     {
-        Time.timeScale = (1f);
+        if (!II.activeSelf && !im.activeSelf) Time.timeScale = (1f);
 
     }
     public void OP()

@@ -147,7 +147,10 @@ public class FootballTests : SceneTest
         round.ck = Wire(Make<CK>());
         round.gh = Wire(Make<GH>());
         round.ghh = Wire(Make<GHH>());
-        return Wire(round);
+        Wire(round);
+        round.II.SetActive(false);
+        round.im.SetActive(false);
+        return round;
     }
 
     [Fact]
@@ -160,6 +163,10 @@ public class FootballTests : SceneTest
         Host.Step();
         Assert.True(round.II.activeSelf && round.VX.activeSelf && !round.xx.activeSelf);
         Assert.Equal((CursorLockMode.None, true), (Cursor.lockState, Cursor.visible));
+        Assert.Equal(0, Time.timeScale);
+        round.II.SetActive(false);
+        Host.Step();
+        Assert.Equal(1, Time.timeScale);
         round.ck.timeRemaining = 300;
         Host.Step();
         Assert.Equal(0, Time.timeScale);
@@ -175,16 +182,18 @@ public class FootballTests : SceneTest
         foreach (GameObject mover in movers) mover.transform.position = new Vector3(3, 0, 0);
         round.gh.theSScore = round.ghh.DD = 2;
         round.ck.timeRemaining = 200;
+        Host.Step();
         round.Im();
         Assert.True(round.im.activeSelf);
         Assert.Equal(0, Time.timeScale);
         Host.Run(2.3f);
-        Assert.Equal(2, round.gh.theSScore);
+        Assert.Equal((2, 0f), (round.gh.theSScore, Time.timeScale));
         Host.Run(0.3f);
         Assert.Equal((0, 0), (round.gh.theSScore, round.ghh.DD));
         Assert.All(movers, m => Assert.Equal(Vector3.zero, m.transform.position));
         Assert.InRange(round.ck.timeRemaining, 0.1f, 1);
         Assert.False(round.im.activeSelf);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]

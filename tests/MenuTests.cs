@@ -23,6 +23,10 @@ public class MenuTests : SceneTest
         Host.Run(0.2f);
         Assert.Equal(1, SceneManager.loadedSceneIndex);
         menu.TR();
+        menu.SC();
+        Host.Run(1.1f);
+        Assert.Equal(1, Time.timeScale);
+        menu.TR();
         menu.relSC();
         Assert.Equal(1, Time.timeScale);
     }

@@ -190,6 +190,9 @@ public class PlayerTests : SceneTest
         Host.Run(1);
         Assert.InRange(horse.transform.position.z, 2.4f, 2.5f);
         Assert.True(horse.hoor.activeSelf);
+        horse.ssppDown();
+        Host.Run(1);
+        Assert.InRange(horse.transform.position.z, 11.4f, 11.6f);
     }
 
     [Fact]

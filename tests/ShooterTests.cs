@@ -133,6 +133,24 @@ public class ShooterTests : SceneTest
         AssertGoneAfter(enemy, 2.25f);
     }
 
+    [Theory]
+    [InlineData(typeof(EnemySK))]
+    [InlineData(typeof(MADARA))]
+    public void AnAkKillStopsTheMeleeEnemysChase(Type kind)
+    {
+        MonoBehaviour enemy = Melee(kind, 4);
+        enemy.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+        kind.GetField("helth").SetValue(enemy, 5);
+        Host.Step();
+        Box("Ak");
+        Host.Step();
+        Vector3 fallen = enemy.transform.position;
+        Host.Run(1);
+        Assert.True(enemy.GetComponent<Animator>().GetBool("Die"));
+        Assert.False(enemy.GetComponent<NavMeshAgent>().enabled);
+        Assert.Equal(fallen, enemy.transform.position);
+    }
+
     [Fact]
     public void EnemySKShowsGungEvery45SecondsAndShrEvery70AndFiresAtDsC()
     {
@@ -280,6 +298,7 @@ public class ShooterTests : SceneTest
         Object.Destroy(enemy);
         Host.Run(0.1f);
         Assert.False(agent.isStopped);
+        Assert.Empty(npc.currentEnemies);
         Assert.True(npc.transform.position.z < 0);
     }
 

@@ -95,11 +95,18 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) => this.seconds = seconds;
     }
 
+    public class WaitForSecondsRealtime
+    {
+        internal readonly float seconds;
+        public WaitForSecondsRealtime(float time) => seconds = time;
+    }
+
     public sealed class Coroutine
     {
         internal MonoBehaviour owner;
         internal IEnumerator body;
         internal float wait;
+        internal bool realtime;
         internal int frame;
         internal bool done;
     }
