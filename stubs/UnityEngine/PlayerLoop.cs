@@ -61,7 +61,7 @@ namespace UnityEngine.PlayerLoop
             foreach (Coroutine c in routines.ToList())
             {
                 if (!c.owner || !c.owner.gameObject.activeInHierarchy) c.done = true;
-                else if (c.frame != frame && (c.wait -= c.realtime ? dt : Time.deltaTime) <= 1e-5f) Advance(c);
+                else if (c.frame != frame && (c.wait -= c.body.Current is WaitForSecondsRealtime ? dt : Time.deltaTime) <= 1e-5f) Advance(c);
             }
             routines.RemoveAll(c => c.done);
             RunDue(timers);
@@ -138,8 +138,7 @@ namespace UnityEngine.PlayerLoop
             try
             {
                 c.done = !c.body.MoveNext();
-                c.realtime = c.body.Current is WaitForSecondsRealtime;
-                c.wait = c.body.Current is WaitForSeconds w ? w.seconds : c.body.Current is WaitForSecondsRealtime r ? r.seconds : 0;
+                c.wait = c.body.Current is WaitForSeconds w ? w.seconds : 0;
             }
             catch (Exception e)
             {

@@ -95,10 +95,10 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) => this.seconds = seconds;
     }
 
-    public class WaitForSecondsRealtime
+    /// <summary>Counted in unscaled time by the player loop.</summary>
+    public class WaitForSecondsRealtime : WaitForSeconds
     {
-        internal readonly float seconds;
-        public WaitForSecondsRealtime(float time) => seconds = time;
+        public WaitForSecondsRealtime(float time) : base(time) { }
     }
 
     public sealed class Coroutine
@@ -106,7 +106,6 @@ namespace UnityEngine
         internal MonoBehaviour owner;
         internal IEnumerator body;
         internal float wait;
-        internal bool realtime;
         internal int frame;
         internal bool done;
     }
