@@ -14,7 +14,7 @@ public class FOOTBALLENN : MonoBehaviour
         shot.Stop();
     }
 
-    void Updete()
+    void Update()
     {
         
     }
@@ -26,10 +26,10 @@ public class FOOTBALLENN : MonoBehaviour
             shot.Play();
             // Integer Range excludes 3, so the impulse is 0, 1 or 2; a 0 plays the sound without
             // moving the ball.
-            int RR = Random.Range(0, 3);
-            Debug.Log(RR);
-            Vector3 f = (TTG.position - transform.position).normalized;
-            GetComponent<Rigidbody>().AddForce(f * RR, ForceMode.Impulse);
+            int force = Random.Range(0, 3);
+            Debug.Log(force);
+            Vector3 direction = (TTG.position - transform.position).normalized;
+            GetComponent<Rigidbody>().AddForce(direction * force, ForceMode.Impulse);
         }
     }
 
@@ -40,8 +40,8 @@ public class FOOTBALLENN : MonoBehaviour
     {
         if (other.CompareTag("eenSHOOT"))
         {
-            Vector3 f = (TTG.position - transform.position).normalized;
-            GetComponent<Rigidbody>().AddForce(f * 0.7f, ForceMode.Impulse);
+            Vector3 direction = (TTG.position - transform.position).normalized;
+            GetComponent<Rigidbody>().AddForce(direction * 0.7f, ForceMode.Impulse);
         }
     }
 }

@@ -33,16 +33,13 @@ public class GH : MonoBehaviour
         {
             theSScore += 1;
 
-            // This object is created and discarded without yielding, so it causes no delay.
-            new WaitForSeconds(5);
-
             bl.transform.position = PR.transform.position;
 
             gole.Play();
         }
     }
 
-    void OnTriggerStey(Collider other)
+    void OnTriggerStay(Collider other)
     {
         if (other.CompareTag("balll"))
         {

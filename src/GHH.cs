@@ -33,16 +33,13 @@ public class GHH : MonoBehaviour
         {
             DD += 1;
 
-            // Not yielded, so the ball resets at once.
-            new WaitForSeconds(5);
-
             bl.transform.position = PR.transform.position;
 
             gole.Play();
         }
     }
 
-    void OnTriggerStey(Collider other)
+    void OnTriggerStay(Collider other)
     {
         if (other.CompareTag("balll"))
         {

@@ -24,21 +24,19 @@ public class football : MonoBehaviour
         if (other.CompareTag ("SHM")){
             shot.Play();
 
-            int f = Random.Range(1,4);
-            Debug.Log(f);
-            float a = 1;
-            // Direction is normalized so only f sets the strength; a ball at TAGG's position gives
-            // a zero vector and no force.
-            Vector3 d1 = (TAGG.position - transform.position).normalized;
-            GetComponent<Rigidbody>().AddForce(d1*f*a,ForceMode.Impulse);
+            int force = Random.Range(1,4);
+            Debug.Log(force);
+            // Direction is normalized so only force sets the strength; a ball at TAGG's position
+            // gives a zero vector and no force.
+            Vector3 direction = (TAGG.position - transform.position).normalized;
+            GetComponent<Rigidbody>().AddForce(direction*force,ForceMode.Impulse);
         }
 
          if(other.CompareTag("enSHM")){
-            int f = Random.Range(0,3);
-            Debug.Log(f);
-            float a = 1;
-            Vector3 d1 = (enTAGG.position - transform.position).normalized;
-            GetComponent<Rigidbody>().AddForce(d1*f*a,ForceMode.Impulse);
+            int force = Random.Range(0,3);
+            Debug.Log(force);
+            Vector3 direction = (enTAGG.position - transform.position).normalized;
+            GetComponent<Rigidbody>().AddForce(direction*force,ForceMode.Impulse);
 
             
         }
@@ -52,13 +50,13 @@ public class football : MonoBehaviour
     {
         if (other.CompareTag ("SHOOT")){
            
-            Vector3 d1 = (TAGG.position - transform.position).normalized;
-            GetComponent<Rigidbody>().AddForce(d1*FOR,ForceMode.Impulse);
+            Vector3 direction = (TAGG.position - transform.position).normalized;
+            GetComponent<Rigidbody>().AddForce(direction*FOR,ForceMode.Impulse);
         }
          if (other.CompareTag ("enSHOOT")){
 
-            Vector3 d1 = (enTAGG.position - transform.position).normalized;
-            GetComponent<Rigidbody>().AddForce(d1*1f,ForceMode.Impulse);
+            Vector3 direction = (enTAGG.position - transform.position).normalized;
+            GetComponent<Rigidbody>().AddForce(direction*1f,ForceMode.Impulse);
         }
 
     }

@@ -9,7 +9,7 @@ public class footballEN : MonoBehaviour
         shot.Stop();
     }
 
-    void Updete()
+    void Update()
     {
         
     }
@@ -22,11 +22,10 @@ public class footballEN : MonoBehaviour
         if (other.CompareTag("MKMK")){
 
             shot.Play();
-            int f = Random.Range(0,3);
-            Debug.Log(f);
-            float a = 1;
-            Vector3 d1 = (TTG.position - transform.position).normalized;
-            GetComponent<Rigidbody>().AddForce(d1*f*a,ForceMode.Impulse);
+            int force = Random.Range(0,3);
+            Debug.Log(force);
+            Vector3 direction = (TTG.position - transform.position).normalized;
+            GetComponent<Rigidbody>().AddForce(direction*force,ForceMode.Impulse);
         }
 
     }
@@ -39,8 +38,8 @@ public class footballEN : MonoBehaviour
     {
         if (other.CompareTag("eenSHOOT"))
         {
-            Vector3 d1 = (TTG.position - transform.position).normalized;
-            GetComponent<Rigidbody>().AddForce(d1*0.7f,ForceMode.Impulse);
+            Vector3 direction = (TTG.position - transform.position).normalized;
+            GetComponent<Rigidbody>().AddForce(direction*0.7f,ForceMode.Impulse);
         }
         
 

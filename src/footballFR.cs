@@ -12,11 +12,10 @@ public class footballFR : MonoBehaviour
         if (other.CompareTag("FRSH"))
         {
             
-            int f = Random.Range(0,3);
-            Debug.Log(f);
-            float a = 1;
-            Vector3 d1 = (FR.position - transform.position).normalized;
-            GetComponent<Rigidbody>().AddForce(d1*f*a,ForceMode.Impulse);
+            int force = Random.Range(0,3);
+            Debug.Log(force);
+            Vector3 direction = (FR.position - transform.position).normalized;
+            GetComponent<Rigidbody>().AddForce(direction*force,ForceMode.Impulse);
         }
     }
     /// <summary>
@@ -26,8 +25,8 @@ public class footballFR : MonoBehaviour
     {
         if (other.CompareTag("FRSHOOT"))
         {
-            Vector3 d1 = (FR.position - transform.position).normalized;
-            GetComponent<Rigidbody>().AddForce(d1*0.7f,ForceMode.Impulse);
+            Vector3 direction = (FR.position - transform.position).normalized;
+            GetComponent<Rigidbody>().AddForce(direction*0.7f,ForceMode.Impulse);
         }
         
     }

@@ -22,11 +22,10 @@ public class footballkik : MonoBehaviour
 
             shot.Play();
               
-            int f = Random.Range(2,4);
-            Debug.Log(f);
-            float a = 1;
-            Vector3 d1 = (ki.position - transform.position).normalized;
-            GetComponent<Rigidbody>().AddForce(d1*f*a,ForceMode.Impulse);
+            int force = Random.Range(2,4);
+            Debug.Log(force);
+            Vector3 direction = (ki.position - transform.position).normalized;
+            GetComponent<Rigidbody>().AddForce(direction*force,ForceMode.Impulse);
         }
         
     }
