@@ -157,7 +157,7 @@ public class EnemySK : MonoBehaviour
             // calls Destroy again.
             if (helth <= 0)
             {
-                agent.GetComponent<NavMeshAgent>().enabled = false;
+                agent.enabled = false;
                 anim.SetBool("Die", true);
 
                 Destroy(gameObject, 2.25f);
@@ -169,7 +169,7 @@ public class EnemySK : MonoBehaviour
 
             if (helth <= 0)
             {
-                agent.GetComponent<NavMeshAgent>().enabled = false;
+                agent.enabled = false;
                 anim.SetBool("Die", true);
 
                 Destroy(gameObject, 2.25f);

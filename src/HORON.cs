@@ -58,7 +58,7 @@ public class HORON : MonoBehaviour
 
         x = false;
 
-        horr.GetComponent<hormove>().enabled = true;
+        horr.enabled = true;
 
         HO.SetActive(false);
     }
@@ -72,6 +72,6 @@ public class HORON : MonoBehaviour
 
         x = true;
 
-        horr.GetComponent<hormove>().enabled = false;
+        horr.enabled = false;
     }
 }

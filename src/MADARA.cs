@@ -97,7 +97,7 @@ public class MADARA : MonoBehaviour
             // Further hits after death call Destroy again, since health keeps falling.
             if (helth <= 0)
             {
-                agent.GetComponent<NavMeshAgent>().enabled = false;
+                agent.enabled = false;
                 anim.SetBool("Die", true);
 
                 Destroy(gameObject, 2.25f);
@@ -109,7 +109,7 @@ public class MADARA : MonoBehaviour
 
             if (helth <= 0)
             {
-                agent.GetComponent<NavMeshAgent>().enabled = false;
+                agent.enabled = false;
                 anim.SetBool("Die", true);
 
                 Destroy(gameObject, 2.25f);

@@ -27,9 +27,9 @@ public class MOUSS : MonoBehaviour
         // three.
         if (Input.GetMouseButtonDown(1) || Input.GetMouseButtonDown(0))
         {
-            pm.GetComponent<playerMovement>().enabled = true;
-            PD.GetComponent<playersd>().enabled = false;
-            tg.GetComponent<taggg>().enabled = true;
+            pm.enabled = true;
+            PD.enabled = false;
+            tg.enabled = true;
             // The parameter is named "#Walk", not "Walk"; the release branch clears "Walk".
             anim.SetBool("#Walk", false);
             anim.SetBool("mou2", false);
@@ -37,9 +37,9 @@ public class MOUSS : MonoBehaviour
         }
         else if (Input.GetMouseButtonUp(1) || Input.GetMouseButtonUp(0))
         {
-            pm.GetComponent<playerMovement>().enabled = false;
-            PD.GetComponent<playersd>().enabled = true;
-            tg.GetComponent<taggg>().enabled = false;
+            pm.enabled = false;
+            PD.enabled = true;
+            tg.enabled = false;
             anim.SetBool("Walk", false);
             anim.SetBool("WalkA", false);
             anim.SetBool("WalkD", false);

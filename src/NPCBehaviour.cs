@@ -227,7 +227,7 @@ public class NPCBehaviour : MonoBehaviour
 
             if (helth <= 0)
             {
-                agent.GetComponent<NavMeshAgent>().enabled = false;
+                agent.enabled = false;
                 anim.SetBool("Die", true);
 
                 Destroy(gameObject);
@@ -253,7 +253,7 @@ public class NPCBehaviour : MonoBehaviour
 
                 x = true;
 
-                agent.GetComponent<NavMeshAgent>().enabled = false;
+                agent.enabled = false;
                 anim.SetBool("Die", true);
 
                 Destroy(gameObject, 2.25f);

@@ -35,15 +35,15 @@ public class sm : MonoBehaviour
     {
         fdlk.SetActive(true);
         fd.SetActive(false);
-       EN.GetComponent<footballEN>().enabled = true;
-        ENN.GetComponent<FOOTBALLENN>().enabled = false;
+       EN.enabled = true;
+        ENN.enabled = false;
     }
     public void nosemblo()
     {
         fd.SetActive(true);
         fdlk.SetActive(false);
-       ENN.GetComponent<FOOTBALLENN>().enabled = true;
-        EN.GetComponent<footballEN>().enabled = false;
+       ENN.enabled = true;
+        EN.enabled = false;
     }
 
    
