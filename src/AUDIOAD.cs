@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class AUDIOAD : MonoBehaviour
 {
-    private float m = 1;
+    private float volume = 1;
     public AudioSource AS;
     // Start is called before the first frame update
     void Start()
@@ -14,11 +14,11 @@ public class AUDIOAD : MonoBehaviour
     void Update()
     {
         // The volume is reapplied every frame, overriding any other change to the source volume.
-        AS.volume = m;
+        AS.volume = volume;
     }
 
     public void updateVolume(float volume)
     {
-        m = volume;
+        this.volume = volume;
     }
 }

@@ -15,7 +15,7 @@ public class CharacterStats : MonoBehaviour
     public int NAE = 3;
     public int NAE1 = 3;
     private int killScore = 200;
-    bool canplus = true;
+    bool canRegenerate = true;
 
     private playersd PL;
     private Animator anim;
@@ -55,7 +55,7 @@ public class CharacterStats : MonoBehaviour
             yt.SetActive(true);
             DD.SetActive(false);
             SS.SetActive(true);
-            StartCoroutine(HHH());
+            StartCoroutine(FreezeTime());
         }
         // The score text shows maxHealth.
         scoreText.text = maxHealth.ToString();
@@ -68,7 +68,7 @@ public class CharacterStats : MonoBehaviour
             yt.SetActive(true);
             DD.SetActive(false);
             SS.SetActive(true);
-            StartCoroutine(HHH());
+            StartCoroutine(FreezeTime());
         }
 
         // Caps both at 100, e.g. regen taking maxHealth to 101 snaps both back to 100.
@@ -82,16 +82,16 @@ public class CharacterStats : MonoBehaviour
         {
             currentHealth = maxHealth;
         }
-        // canplus is cleared before the coroutine's first yield and never set back, so only one
-        // regen loop ever starts.
-        if(currentHealth <= maxHealth && canplus == true)
+        // canRegenerate is cleared before the coroutine's first yield and never set back, so only
+        // one regen loop ever starts.
+        if(currentHealth <= maxHealth && canRegenerate == true)
         {
-            StartCoroutine(headlup());
+            StartCoroutine(Regenerate());
         }
     }
-    private IEnumerator headlup()
+    private IEnumerator Regenerate()
     {
-        canplus = false;
+        canRegenerate = false;
         // Adds 2 to both values every 10 scaled seconds, and stalls while timeScale is 0.
         while (true)
             {
@@ -102,7 +102,7 @@ public class CharacterStats : MonoBehaviour
         }
     }
 
-    private IEnumerator HHH()
+    private IEnumerator FreezeTime()
     {
         
         // Yields for one frame before freezing time.

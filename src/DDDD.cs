@@ -3,7 +3,7 @@ using UnityEngine;
 public class DDDD : MonoBehaviour
 {
     public GameObject CAM;
-    bool x;
+    bool playerReleased;
     public GameObject PLANE;
     public GameObject PPlayer;
     // Start is called before the first frame update
@@ -15,16 +15,16 @@ public class DDDD : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(x == false)
+        if(playerReleased == false)
         {
             // Until E is pressed, the hidden player is pinned to the plane every frame.
             PPlayer.transform.position = PLANE.transform.position;
         }
         if (Input.GetKeyDown(KeyCode.E))
         {
-            x = true;
+            playerReleased = true;
             PPlayer.SetActive(true);
-            // Switches from this camera to the player, and x stops the pinning.
+            // Switches from this camera to the player, and playerReleased stops the pinning.
             CAM.SetActive(false);
         }
     }

@@ -4,7 +4,7 @@ public class EEEEE : MonoBehaviour
 {
     public GameObject PR;
     public GameObject PPlayer;
-    bool x;
+    bool placed;
     // Start is called before the first frame update
     void Start()
     {
@@ -15,10 +15,10 @@ public class EEEEE : MonoBehaviour
     void Update()
     {
         // Runs once, on the first Update, placing the player at PR and activating it.
-        if (x == false)
+        if (placed == false)
         {
             PPlayer.transform.position = PR.transform.position;
-            x = true;
+            placed = true;
             PPlayer.SetActive(true);
         }
     }

@@ -6,10 +6,10 @@ public class Enemy : MonoBehaviour
     public GameObject [] items;
     int rand;
     public int helth =50;
-    int damge = 10;
+    int damage = 10;
     public ParticleSystem Death_Effect;
     public ParticleSystem muzzleFlash;
-    Animator animo;
+    Animator anim;
     GH gh;
     /// <summary>
     /// Particles are stopped at start so they only play on a hit or death.
@@ -18,7 +18,7 @@ public class Enemy : MonoBehaviour
     {
         muzzleFlash.Stop();
        Death_Effect.Stop();
-       animo = GetComponent<Animator>();
+       anim = GetComponent<Animator>();
        gh = FindObjectOfType<GH>();
     }
 
@@ -30,7 +30,7 @@ public class Enemy : MonoBehaviour
     {
         if(collision.transform.tag == "maa")
         {        
-            helth-=damge;
+            helth-=damage;
             Destroy(collision.gameObject);
             muzzleFlash.Play();
             
@@ -40,7 +40,7 @@ public class Enemy : MonoBehaviour
             {
                 GetComponent<CapsuleCollider>().enabled =false;
                 GetComponent<NavMeshAgent>().isStopped =true;
-                animo.SetBool("Die",true);
+                anim.SetBool("Die",true);
                 Instantiate(Death_Effect,gameObject.transform.position,Quaternion.identity);
                 gh.theSScore++;
                 Debug.Log(gh.theSScore);

@@ -7,7 +7,7 @@ public class EnemyMM : MonoBehaviour
     public static int TheCountOfZombieNOw = 0;
 
     public float Time;
-    int ZombieWillRes = 2;
+    int ZombiesPerWave = 2;
     int ZombieCount;
     bool Go;
     void Start()
@@ -19,18 +19,18 @@ public class EnemyMM : MonoBehaviour
 
     void RespawnZombie()
     {
-        if (ZombieCount < ZombieWillRes)
+        if (ZombieCount < ZombiesPerWave)
         {
-            int r = Random.Range(0, RespawnPoint.Length);
-            GameObject ene = Instantiate(Zombie, RespawnPoint[r].position, Quaternion.identity);
+            int point = Random.Range(0, RespawnPoint.Length);
+            GameObject zombie = Instantiate(Zombie, RespawnPoint[point].position, Quaternion.identity);
             ZombieCount++;
-            ene.SetActive(true);
+            zombie.SetActive(true);
         }
 
         // The wave size doubles whenever no 'Enemy'-tagged object exists, e.g. 2, 4, 8.
         if (GameObject.FindGameObjectsWithTag("Enemy").Length == 0)
         {
-            ZombieWillRes *= 2;
+            ZombiesPerWave *= 2;
         }
 
     }

@@ -12,7 +12,7 @@ public class HORON : MonoBehaviour
 
     public GameObject PL;
 
-    bool x = true;
+    bool onFoot = true;
 
     public hormove horr;
 
@@ -26,7 +26,7 @@ public class HORON : MonoBehaviour
     void Update()
     {
         // While riding, the hidden Player object is pinned to PL so it reappears there on OFF.
-        if (!x)
+        if (!onFoot)
         {
             Player.transform.position = PL.transform.position;
         }
@@ -56,7 +56,7 @@ public class HORON : MonoBehaviour
 
         caho.SetActive(true);
 
-        x = false;
+        onFoot = false;
 
         horr.enabled = true;
 
@@ -70,7 +70,7 @@ public class HORON : MonoBehaviour
 
         caho.SetActive(false);
 
-        x = true;
+        onFoot = true;
 
         horr.enabled = false;
     }

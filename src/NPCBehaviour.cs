@@ -9,7 +9,7 @@ using UnityEngine.AI;
 public class NPCBehaviour : MonoBehaviour
 {
 
-    private bool x = false;
+    private bool dying = false;
 
     public GameObject TTT;
     public GameObject PR;
@@ -59,7 +59,7 @@ public class NPCBehaviour : MonoBehaviour
 
     void Update()
     {
-        if (x) return;
+        if (dying) return;
         Patrol();
 
         anim.SetFloat("Speed", agent.velocity.magnitude);
@@ -251,7 +251,7 @@ public class NPCBehaviour : MonoBehaviour
                 // On an mf kill the body is moved to PR before dying, unlike the maa kill.
                 gameObject.transform.position = PR.transform.position;
 
-                x = true;
+                dying = true;
 
                 agent.enabled = false;
                 anim.SetBool("Die", true);
@@ -272,9 +272,9 @@ public class NPCBehaviour : MonoBehaviour
 
     public void TT()
     {
-        Vector3 fff = new Vector3(TTT.transform.position.x, transform.position.y, TTT.transform.position.z);
+        Vector3 obj = new Vector3(TTT.transform.position.x, transform.position.y, TTT.transform.position.z);
 
-        transform.LookAt(fff);
+        transform.LookAt(obj);
     }
 
     public void Fi()

@@ -59,7 +59,7 @@ public class POI : MonoBehaviour
             
             // Each physics step the player stays inside starts another coroutine, so speed drops
             // 0.25 per step, 0.1 s later.
-            StartCoroutine(HideCollider());
+            StartCoroutine(SlowDown());
         }
     }
     private void OnTriggerExit(Collider other)
@@ -70,7 +70,7 @@ public class POI : MonoBehaviour
             agent.speed = 9;
         }
     }
-    IEnumerator HideCollider()
+    IEnumerator SlowDown()
     {
         yield return new WaitForSeconds(0.1f);
         agent.speed -= 0.25f;

@@ -9,14 +9,14 @@ public class POIpii : MonoBehaviour
     public GameObject[] points;
     [SerializeField]
     private UnityEngine.AI.NavMeshAgent agent;
-    private Animator animm;
+    private Animator anim;
     private int currPoint;
 
     bool onn;
     // Start is called before the first frame update
     void Start()
     {
-        animm = GetComponent<Animator>();
+        anim = GetComponent<Animator>();
         agent = GetComponent<NavMeshAgent>();
         // Without braking the agent passes through waypoints at full speed.
         agent.autoBraking = false;
@@ -31,7 +31,7 @@ public class POIpii : MonoBehaviour
         // The walk flag is set while speed is positive and cleared only at exactly zero.
         if (agent.speed > 0)
         {
-            animm.SetBool("wal", true);
+            anim.SetBool("wal", true);
         }
         // Within 2 units counts as reached, and the next point is then chosen, wrapping after the
         // last one.
@@ -41,7 +41,7 @@ public class POIpii : MonoBehaviour
         }
         if (agent.speed == 0)
         {
-            animm.SetBool("wal", false);
+            anim.SetBool("wal", false);
         }
     }
     void iterate()
@@ -72,10 +72,10 @@ public class POIpii : MonoBehaviour
         if (other.CompareTag("ca"))
         {
             agent.speed = 0.8f;
-            animm.SetBool("wal", true);
+            anim.SetBool("wal", true);
         }
     }
-    IEnumerator HideCollider()
+    IEnumerator SlowDown()
     {
         yield return new WaitForSeconds(0.1f);
         agent.speed -= 0.2f;

@@ -11,14 +11,14 @@ public class healthUI : MonoBehaviour
     public CharacterStats CHS;
     public float CurHEA;
     float MaxHEA;
-    Image Hea;
+    Image healthBar;
     public GameObject yt;
     public GameObject DD;
     public GameObject SS;
 
     void Start()
     {
-        Hea = GetComponent<Image>();
+        healthBar = GetComponent<Image>();
         CHS = FindObjectOfType<CharacterStats>();
         CurHEA =CHS.maxHealth;
     }
@@ -26,7 +26,7 @@ public class healthUI : MonoBehaviour
     void Update()
     {
         CurHEA =CHS.currentHealth;
-        Hea.fillAmount = CurHEA / 100;
+        healthBar.fillAmount = CurHEA / 100;
         // Runs every frame while health is at or below zero, so the coroutine is started again
         // each frame.
         if(CurHEA <= 0){
@@ -35,7 +35,7 @@ public class healthUI : MonoBehaviour
             DD.SetActive(false);
             SS.SetActive(true);
             
-            StartCoroutine(nmn());
+            StartCoroutine(FreezeTime());
             
         }
     }
@@ -43,7 +43,7 @@ public class healthUI : MonoBehaviour
     /// <summary>
     /// Zero wait defers the pause one frame, letting the end screen activate before time stops.
     /// </summary>
-    IEnumerator nmn()
+    IEnumerator FreezeTime()
     {
         yield return new WaitForSeconds(0f);
         Time.timeScale = 0f;

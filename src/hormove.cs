@@ -62,17 +62,17 @@ public class hormove : MonoBehaviour
             Cursor.lockState = CursorLockMode.None ;
             Cursor.visible = true;
 
-            float HORI = jo.Horizontal;
-            float VER = jo.Vertical;
+            float hAxis = jo.Horizontal;
+            float vAxis = jo.Vertical;
 
-            Vector3 Mo = new Vector3 (HORI,0,VER);
+            Vector3 movementInput = new Vector3 (hAxis,0,vAxis);
             // Clamp keeps diagonal stick input from exceeding speed; a full push gives exactly
             // speed units per second.
-            float amount = Mathf.Clamp01 (Mo.magnitude)* speed;
-            anim.SetFloat("RUNN", Mo.magnitude);
+            float moveSpeed = Mathf.Clamp01 (movementInput.magnitude)* speed;
+            anim.SetFloat("RUNN", movementInput.magnitude);
             // Rotates input by the camera's yaw so pushing up moves away from the camera.
-            Mo = Quaternion.AngleAxis (cameraTransform.rotation.eulerAngles.y, Vector3.up)*Mo; 
-            Mo.Normalize();
+            movementInput = Quaternion.AngleAxis (cameraTransform.rotation.eulerAngles.y, Vector3.up)*movementInput; 
+            movementInput.Normalize();
             ySpeed += Physics.gravity.y * Time.deltaTime;
             // Grounded sets -2 rather than 0 so the controller keeps pressing down and isGrounded
             // stays true next frame.
@@ -107,16 +107,16 @@ public class hormove : MonoBehaviour
 
             // Horizontal and vertical speed are combined then scaled by deltaTime, making movement
             // frame-rate independent.
-            Vector3 seinvel = Mo*amount + new Vector3(0,ySpeed,0);
-            controller.Move (seinvel * Time.deltaTime);
+            Vector3 velocity = movementInput*moveSpeed + new Vector3(0,ySpeed,0);
+            controller.Move (velocity * Time.deltaTime);
 
             
 
             // rotaion
-            if (Mo != Vector3.zero)
+            if (movementInput != Vector3.zero)
             {   
-                Quaternion ne = Quaternion.LookRotation(Mo,Vector3.up);
-                transform.rotation = Quaternion.RotateTowards(transform.rotation , ne , rotationSpeed * Time.deltaTime);
+                Quaternion toRotation = Quaternion.LookRotation(movementInput,Vector3.up);
+                transform.rotation = Quaternion.RotateTowards(transform.rotation , toRotation , rotationSpeed * Time.deltaTime);
                 
             }
             // Same grounded animation flags as after this block, so they are written twice per
@@ -126,7 +126,7 @@ public class hormove : MonoBehaviour
                 anim.SetBool("jumpW", true);
                 anim.SetBool("jumpz", false);
                 anim.SetBool("RUN", true);
-                anim.SetFloat("RUNN", Mo.magnitude*speed);
+                anim.SetFloat("RUNN", movementInput.magnitude*speed);
                 
             }
             else
@@ -427,14 +427,14 @@ public class hormove : MonoBehaviour
     /// </summary>
     public void jump()
     {
-        float HORI = jo.Horizontal;
-            float VER = jo.Vertical;
+        float hAxis = jo.Horizontal;
+            float vAxis = jo.Vertical;
 
-            Vector3 Mo = new Vector3 (HORI,0,VER);
-            float amount = Mathf.Clamp01 (Mo.magnitude)* speed;
-            anim.SetFloat("RUNN", Mo.magnitude);
-            Mo = Quaternion.AngleAxis (cameraTransform.rotation.eulerAngles.y, Vector3.up)*Mo; 
-            Mo.Normalize();
+            Vector3 movementInput = new Vector3 (hAxis,0,vAxis);
+            float moveSpeed = Mathf.Clamp01 (movementInput.magnitude)* speed;
+            anim.SetFloat("RUNN", movementInput.magnitude);
+            movementInput = Quaternion.AngleAxis (cameraTransform.rotation.eulerAngles.y, Vector3.up)*movementInput; 
+            movementInput.Normalize();
             ySpeed += Physics.gravity.y * Time.deltaTime;
            
 
@@ -456,8 +456,8 @@ public class hormove : MonoBehaviour
                 }
 
 
-                Vector3 seinvel = Mo*amount + new Vector3(0,ySpeed,0);
-            controller.Move (seinvel * Time.deltaTime);
+                Vector3 velocity = movementInput*moveSpeed + new Vector3(0,ySpeed,0);
+            controller.Move (velocity * Time.deltaTime);
     }
 
     public void shoo()

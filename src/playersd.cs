@@ -440,15 +440,14 @@ public class playersd : MonoBehaviour
 
     }
     /// <summary>
-    /// The local speed shadows the field. When grounded, ySpeed always ends as jumpSpeed because
-    /// the -2 is overwritten immediately.
+    /// When grounded, ySpeed always ends as jumpSpeed because the -2 is overwritten immediately.
     /// </summary>
     public void jump()
     {
         float hAxis = jo.Horizontal;
         float vAxis = jo.Vertical;
         Vector3 movementInput = new Vector3(hAxis, 0, vAxis);
-        float speed = Mathf.Clamp01(movementInput.magnitude) * this.speed;
+        float moveSpeed = Mathf.Clamp01(movementInput.magnitude) * this.speed;
         anim.SetFloat("RUNN", movementInput.magnitude);
         movementInput = Quaternion.AngleAxis(cameraTransform.rotation.eulerAngles.y, Vector3.up) * movementInput;
         movementInput.Normalize();
@@ -466,7 +465,7 @@ public class playersd : MonoBehaviour
         }
 
 
-        Vector3 velocity = movementInput * speed + new Vector3(0, ySpeed, 0);
+        Vector3 velocity = movementInput * moveSpeed + new Vector3(0, ySpeed, 0);
 
         controller.Move(velocity * Time.deltaTime);
 

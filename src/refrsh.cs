@@ -92,7 +92,7 @@ public class refrsh : MonoBehaviour
         }
         else
         {
-            ti();
+            ResumeTime();
         }
 
         // The round ends once ck.timeRemaining reaches 300. While it stays at or above 300, this
@@ -108,7 +108,7 @@ public class refrsh : MonoBehaviour
         }
         else
         {
-            ti();
+            ResumeTime();
         }
     }
     private void Start()
@@ -130,7 +130,7 @@ public class refrsh : MonoBehaviour
         ck.timeRemaining = (0.1f);
         VX.SetActive(true);
     }
-    void ti()
+    void ResumeTime()
     {
         if (!II.activeSelf && !im.activeSelf) Time.timeScale = (1f);
 
