@@ -20,7 +20,7 @@ public class playersd : MonoBehaviour
     public Transform DsF;
     public GameObject buletF;
     public ParticleSystem muzzleFlash;
-    public float ss = (0.1f);
+    public float ss = 0.1f;
     public Transform Ds;
     public GameObject bulet;
     public GameObject player;
@@ -397,13 +397,13 @@ public class playersd : MonoBehaviour
     /// </summary>
     public void onhead()
     {
-        speed = (0.67f);
+        speed = 0.67f;
 
     }
 
     public void ofhead()
     {
-        speed = (4.67f);
+        speed = 4.67f;
     }
     public void SHO()
     {
@@ -415,14 +415,14 @@ public class playersd : MonoBehaviour
     /// </summary>
     public void SSTB()
     {
-        speed = (0.3f);
-        rotationSpeed = (50);
+        speed = 0.3f;
+        rotationSpeed = 50;
 
     }
     public void OFSSTB()
     {
-        speed = (4.67f);
-        rotationSpeed = (540);
+        speed = 4.67f;
+        rotationSpeed = 540;
     }
     public void ani()
     {
@@ -435,7 +435,7 @@ public class playersd : MonoBehaviour
         anim.SetTrigger("si");
         // Sets speed to 0 as well as RUNN. Speed stays 0 until stick input or another method sets
         // it.
-        anim.SetFloat("RUNN", speed = (0f));
+        anim.SetFloat("RUNN", speed = 0f);
         StartCoroutine(GravityDisableRoutine());
 
     }
@@ -490,7 +490,7 @@ public class playersd : MonoBehaviour
     public void ssppDown()
     {
         anim.SetBool("Run", true);
-        speed = (5f);
+        speed = 5f;
     }
     public void ssppUp()
     {

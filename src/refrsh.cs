@@ -35,14 +35,14 @@ public class refrsh : MonoBehaviour
     public void Im()
     {
         // Values below 300 keep the time-limit check in Update from pausing again.
-        ck.timeRemaining = (0.1f);
+        ck.timeRemaining = 0.1f;
         im.SetActive(true);
         s11.SetActive(false);
-        StartCoroutine(ss( ));
+        StartCoroutine(ss());
         II.SetActive(false);
         Cursor.lockState = CursorLockMode.Locked;
         Cursor.visible = false;
-        Time.timeScale = (0f);
+        Time.timeScale = 0f;
         VX.SetActive(true);
     }
     /// <summary>
@@ -51,14 +51,14 @@ public class refrsh : MonoBehaviour
     /// </summary>
     public void reff()
     {
-        ck.timeRemaining = (0.1f);
+        ck.timeRemaining = 0.1f;
         Cursor.lockState = CursorLockMode.Locked;
         Cursor.visible = false;
-        Time.timeScale = (1f);
+        Time.timeScale = 1f;
         s11.SetActive(true);
         im.SetActive(false);
-        ghh.DD = (0);
-        gh.theSScore = (0);
+        ghh.DD = 0;
+        gh.theSScore = 0;
         bl.transform.position = PR.transform.position;
         plme.transform.position = me.transform.position;
         enme.transform.position = nme.transform.position;
@@ -75,8 +75,8 @@ public class refrsh : MonoBehaviour
         reff();
         s11.SetActive(true);
 
-        ck.timeRemaining= (0.1f);
-        Time.timeScale = (1f);
+        ck.timeRemaining= 0.1f;
+        Time.timeScale = 1f;
 
     }
     void Update()
@@ -86,7 +86,7 @@ public class refrsh : MonoBehaviour
             II.SetActive(true);      
             Cursor.lockState = CursorLockMode.None;
             Cursor.visible = true;
-            Time.timeScale = (0f);
+            Time.timeScale = 0f;
             VX.SetActive(true);
             xx.SetActive(false);
         }
@@ -101,7 +101,7 @@ public class refrsh : MonoBehaviour
         {
             Cursor.lockState = CursorLockMode.None;
             Cursor.visible = true;
-            Time.timeScale = (0f);
+            Time.timeScale = 0f;
             xx.SetActive(true);
             II.SetActive(true);
             VX.SetActive(false);
@@ -115,7 +115,7 @@ public class refrsh : MonoBehaviour
     {
         Cursor.lockState = CursorLockMode.Locked;
         Cursor.visible = false;
-        Time.timeScale = (1f);
+        Time.timeScale = 1f;
 
     }
     /// <summary>
@@ -127,12 +127,12 @@ public class refrsh : MonoBehaviour
         SC0.SetActive(true);
         II.SetActive(false);
         gameObject.SetActive(false);
-        ck.timeRemaining = (0.1f);
+        ck.timeRemaining = 0.1f;
         VX.SetActive(true);
     }
     void ResumeTime()
     {
-        if (!II.activeSelf && !im.activeSelf) Time.timeScale = (1f);
+        if (!II.activeSelf && !im.activeSelf) Time.timeScale = 1f;
 
     }
     public void OP()
@@ -140,7 +140,7 @@ public class refrsh : MonoBehaviour
         II.SetActive(true);
         Cursor.lockState = CursorLockMode.None;
         Cursor.visible = true;
-        Time.timeScale = (0f);
+        Time.timeScale = 0f;
         xx.SetActive(false);
 
     }
